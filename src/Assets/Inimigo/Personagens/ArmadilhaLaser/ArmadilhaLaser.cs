@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class ArmadilhaLaser : MonoBehaviour {
+	public GameObject Laser;
+	public GameObject Pai;
+	private float tempo; 
+	public float Intervalo; 
+	public Quaternion Rotacao;
+    
+	// Use this for initialization
+	void Start () {
+		
+		Rotacao.y = Pai.transform.rotation.eulerAngles.y-90; 
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	 
+		tempo += Time.deltaTime;	
+		
+		if(tempo >= Intervalo){
+		Instantiate(Laser, transform.position, Rotacao);
+		tempo = 0;
+		}
+		
+		
+		
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class SummonerDrone : MonoBehaviour {
+	 
+	public  GameObject Drone;
+	private float tempo =0;
+	public GameObject Player;
+	private Vector3 PosiInicial;
+	
+	
+	// Use this for initialization
+	void Start () {
+	
+	 			Player =  GameObject.Find("Player");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(!Player){
+			Player =  GameObject.Find("Player");
+		}
+		
+		PosiInicial = transform.position;
+		PosiInicial.y = transform.position.y + 20;
+		
+		if(Vector3.Distance(Player.transform.position,transform.position)<=50){
+		Instantiate(Drone, PosiInicial, transform.rotation);
+		Destroy(gameObject);
+		}
+	}
+}
