@@ -111,7 +111,7 @@ public static class Exemplo {
 		GameObject o = Objeto("Tiro", 0, 0, null, 0.5f);
 		o.tag = "BalaProtagonista";
 		o.AddComponent<Rigidbody>().useGravity = false;
-		o.AddComponent<ConstantForce>().relativeForce = new Vector3(0, 0, 500);
+		o.AddComponent<ConstantForce>().relativeForce = new Vector3(0, 0, 30);
 		Motor.Prefab(o);
 		return o;
 	}

@@ -171,6 +171,7 @@ namespace UnityEngine {
 		}
 		internal void Remover() {
 			morto = true;
+			componentes.ForEach(c => c.morto = true);
 			Motor.Objetos.Remove(this);
 			transform.parent?.filhos.Remove(transform);
 			foreach (Transform f in transform.filhos.ToList()) f.gameObject.Remover();

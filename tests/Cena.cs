@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,9 +8,13 @@ using Xunit;
 
 // a scene for one test: the player, as the example builds him, with what the test adds
 static class Cena {
-	public static UnitPlayer Nova() {
+	public static void Abrir(string cena) {
 		Motor.Construir = Exemplo.Construir;
-		Motor.Carregar("Teste");
+		Motor.Carregar(cena);
+	}
+
+	public static UnitPlayer Nova() {
+		Abrir("Teste");
 		return Exemplo.Jogador().GetComponent<UnitPlayer>();
 	}
 
@@ -17,5 +22,19 @@ static class Cena {
 		for (int i = 0; i < n; i++) Motor.Quadro(teclas);
 	}
 
-	public static int Contar(string nome) => Motor.Objetos.Count(o => o.name == nome);
+	// how many objects of that name were seen over n frames, the removed ones too
+	public static int Vistos(string nome, int n, params KeyCode[] teclas) {
+		HashSet<GameObject> vistos = new HashSet<GameObject>();
+		for (int i = 0; i < n; i++) {
+			Motor.Quadro(teclas);
+			vistos.UnionWith(Motor.Objetos.Where(o => o.name == nome));
+		}
+		return vistos.Count;
+	}
+
+	// the player's shot, as the example builds it, put where it touches the target
+	public static void Acertar(GameObject alvo) {
+		Object.Instantiate(Exemplo.Tiro(), alvo.transform.position, new Quaternion());
+		Motor.Quadro();
+	}
 }
