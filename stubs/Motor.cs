@@ -91,9 +91,10 @@ namespace UnityEngine {
 			}
 		}
 
-		// two enabled colliders that begin to overlap: OnTriggerEnter if either is a trigger, else OnCollisionEnter
+		// two enabled colliders that begin to overlap: OnTriggerEnter if either is a trigger, else OnCollisionEnter;
+		// an object joins the physics once its scripts have started, as in Unity's next physics step
 		static void Contatos() {
-			List<Collider> c = Ativos<Collider>().Where(k => k.enabled).ToList();
+			List<Collider> c = Ativos<Collider>().Where(k => k.enabled && k.gameObject.componentes.OfType<MonoBehaviour>().All(s => s.iniciado)).ToList();
 			HashSet<(Collider, Collider)> novos = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < c.Count; i++)
 				for (int j = i + 1; j < c.Count; j++)

@@ -15,6 +15,7 @@ static class Cena {
 
 	public static UnitPlayer Nova() {
 		Abrir("Teste");
+		Exemplo.Pontos();
 		return Exemplo.Jogador().GetComponent<UnitPlayer>();
 	}
 
@@ -22,14 +23,15 @@ static class Cena {
 		for (int i = 0; i < n; i++) Motor.Quadro(teclas);
 	}
 
-	// how many objects of that name were seen over n frames, the removed ones too
-	public static int Vistos(string nome, int n, params KeyCode[] teclas) {
-		HashSet<GameObject> vistos = new HashSet<GameObject>();
+	// how many objects of that name appeared over n frames, the removed ones too
+	public static int Novos(string nome, int n, params KeyCode[] teclas) {
+		HashSet<GameObject> vistos = new HashSet<GameObject>(Motor.Objetos);
+		int antes = vistos.Count;
 		for (int i = 0; i < n; i++) {
 			Motor.Quadro(teclas);
 			vistos.UnionWith(Motor.Objetos.Where(o => o.name == nome));
 		}
-		return vistos.Count;
+		return vistos.Count - antes;
 	}
 
 	// the player's shot, as the example builds it, put where it touches the target

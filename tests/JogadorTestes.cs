@@ -74,11 +74,11 @@ public class JogadorTestes {
 	[Fact]
 	public void AtiraACada015sComSom() {
 		UnitPlayer jogador = Cena.Nova();
-		Assert.Equal(2, Cena.Vistos("Tiro", 16, KeyCode.Z));
+		Assert.Equal(2, Cena.Novos("Tiro", 16, KeyCode.Z));
 		Assert.True(jogador.audio.isPlaying);
 		Cena.Quadros(7, KeyCode.Z);
 		Cena.Quadros(1);
-		Assert.Equal(2, Cena.Vistos("Tiro", 7, KeyCode.Z));
+		Assert.Equal(0, Cena.Novos("Tiro", 7, KeyCode.Z));
 	}
 
 	[Fact]
@@ -136,7 +136,7 @@ public class JogadorTestes {
 	[Fact]
 	public void PontuacaoContaOQueTocaOsPontos() {
 		UnitPlayer jogador = Cena.Nova();
-		GameObject pontos = Exemplo.Pontos();
+		GameObject pontos = GameObject.Find("Pontos");
 		Cena.Quadros(1);
 		Assert.Equal("Score: 0", pontos.GetComponent<GUIText>().text);
 		jogador.transform.position = pontos.transform.position;
