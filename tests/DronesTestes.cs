@@ -133,10 +133,10 @@ public class DronesTestes {
 		Assert.Equal((180f, -2f), (japones.transform.rotation.eulerAngles.y, japones.rigidbody.velocity.z));
 		Cena.Quadros(1, KeyCode.Space);
 		Assert.True(japones.rigidbody.velocity.y > 29);
-		Cena.Quadros(1);
+		Cena.Quadros(17);
 		Cena.Quadros(1, KeyCode.Space);
 		Assert.True(japones.rigidbody.velocity.y < 0);
-		Cena.Quadros(17);
+		Cena.Quadros(1);
 		Cena.Quadros(1, KeyCode.Space);
 		Assert.True(japones.rigidbody.velocity.y > 29);
 	}

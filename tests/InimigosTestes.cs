@@ -88,8 +88,9 @@ public class InimigosTestes {
 	public void CanhaoAtiraTresVezesACadaIntervalo() {
 		Cena.Nova();
 		Exemplo.CanhaoFixo(50);
-		int[] balas = { Cena.Novos("BalaInimigo", 95), Cena.Novos("BalaInimigo", 40), Cena.Novos("BalaInimigo", 95), Cena.Novos("BalaInimigo", 10) };
-		Assert.Equal(new[] { 0, 3, 0, 1 }, balas);
+		int[] balas = { Cena.Novos("BalaInimigo", 95), Cena.Novos("BalaInimigo", 10), Cena.Novos("BalaInimigo", 15),
+			Cena.Novos("BalaInimigo", 15), Cena.Novos("BalaInimigo", 95), Cena.Novos("BalaInimigo", 10) };
+		Assert.Equal(new[] { 0, 1, 1, 1, 0, 1 }, balas);
 	}
 
 	[Fact]
