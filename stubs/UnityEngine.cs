@@ -135,7 +135,7 @@ namespace UnityEngine {
 			transform = AddComponent<Transform>();
 			Motor.Objetos.Add(this);
 		}
-		public bool activeInHierarchy => !morto && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		internal bool activeInHierarchy => !morto && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public T GetComponent<T>() where T : Component => componentes.OfType<T>().FirstOrDefault();
 		public T AddComponent<T>() where T : Component => (T)Adicionar(typeof(T));
@@ -271,7 +271,7 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime => 0.02f;
-		public static float time { get; internal set; }
+		internal static float time;
 	}
 
 	public static class Random {

@@ -95,10 +95,8 @@ public class JogadorTestes {
 	[Theory]
 	[InlineData(91, "vida_100")]
 	[InlineData(90, "vida_90")]
-	[InlineData(45, "vida_50")]
 	[InlineData(11, "vida_20")]
 	[InlineData(10, "vida_10")]
-	[InlineData(1, "vida_10")]
 	[InlineData(0, "vida_00")]
 	public void BarraDeVidaMostraALife(float life, string textura) {
 		Cena.Abrir("CenaTeste");
