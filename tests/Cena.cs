@@ -39,4 +39,16 @@ static class Cena {
 		Object.Instantiate(Exemplo.Tiro(), alvo.transform.position, new Quaternion());
 		Motor.Quadro();
 	}
+
+	// the newest bullet of that name moves by passo along its axis in a frame, then within n frames hits
+	// the player: 10 Life taken, its sound played, and it is removed
+	public static void BalaAcerta(UnitPlayer jogador, string nome, System.Func<Vector3, float> eixo, float passo, int n) {
+		GameObject bala = Motor.Objetos.FindLast(o => o.name == nome);
+		float antes = eixo(bala.transform.position);
+		Motor.Quadro();
+		Assert.Equal(antes + passo, eixo(bala.transform.position), 3);
+		Quadros(n);
+		Assert.Equal(90, jogador.Life);
+		Assert.True(!bala && bala.GetComponent<AudioSource>().isPlaying);
+	}
 }

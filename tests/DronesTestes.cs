@@ -62,13 +62,7 @@ public class DronesTestes {
 		UnitPlayer jogador = Cena.Nova();
 		Exemplo.Invocador(0);
 		Cena.Quadros(2);
-		GameObject bala = GameObject.Find("BalaDrone");
-		float y = bala.transform.position.y;
-		Cena.Quadros(1);
-		Assert.Equal(y - 0.3f, bala.transform.position.y, 2);
-		Cena.Quadros(60);
-		Assert.Equal(90, jogador.Life);
-		Assert.True(!bala && bala.GetComponent<AudioSource>().isPlaying);
+		Cena.BalaAcerta(jogador, "BalaDrone", p => p.y, -0.3f, 60);
 	}
 
 	[Theory]

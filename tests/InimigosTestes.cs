@@ -75,13 +75,7 @@ public class InimigosTestes {
 		UnitPlayer jogador = Cena.Nova();
 		Exemplo.CanhaoFixo(10);
 		Cena.Quadros(101);
-		GameObject bala = GameObject.Find("BalaInimigo");
-		float z = bala.transform.position.z;
-		Cena.Quadros(1);
-		Assert.Equal(z - 0.5f, bala.transform.position.z, 3);
-		Cena.Quadros(20);
-		Assert.Equal(90, jogador.Life);
-		Assert.True(!bala && bala.GetComponent<AudioSource>().isPlaying);
+		Cena.BalaAcerta(jogador, "BalaInimigo", p => p.z, -0.5f, 20);
 	}
 
 	[Fact]
