@@ -157,7 +157,7 @@ public static class Exemplo {
 
 	public static GameObject Giratorio(float z) {
 		GameObject o = Objeto("CanhaoGiratorio", 1, z);
-		CahaoGiratorio c = o.AddComponent<CahaoGiratorio>();
+		CanhaoGiratorio c = o.AddComponent<CanhaoGiratorio>();
 		c.BalaCanhaoGiratorio = Prefab<BalaCanhaoGiratorio>("BalaCanhaoGiratorio");
 		c.AtiradorCanhaoGiratorio = Objeto("AtiradorCanhaoGiratorio", 1, z - 1, o);
 		c.AtiradorCanhaoGiratorio.transform.rotation = Quaternion.Euler(0, 180, 0);

@@ -129,7 +129,7 @@ public class DronesTestes {
 		Assert.True(japones.rigidbody.velocity.y > 29);
 		Cena.Quadros(17);
 		Cena.Quadros(1, KeyCode.Space);
-		Assert.True(japones.rigidbody.velocity.y < 0);
+		Assert.Equal(30 + 19 * Physics.gravity.y * Time.deltaTime, japones.rigidbody.velocity.y, 3);
 		Cena.Quadros(1);
 		Cena.Quadros(1, KeyCode.Space);
 		Assert.True(japones.rigidbody.velocity.y > 29);

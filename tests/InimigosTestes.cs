@@ -110,6 +110,7 @@ public class InimigosTestes {
 		Exemplo.Armadilha(0);
 		Cena.Quadros(151);
 		GameObject laser = GameObject.Find("Laser");
+		Assert.Equal(270, laser.transform.rotation.eulerAngles.y, 1);
 		float alto = 0;
 		for (int i = 0; i < 125; i++, Motor.Quadro()) alto = System.Math.Max(alto, laser.transform.position.y);
 		Assert.True(alto > 18 && alto <= 18.3f);

@@ -132,13 +132,16 @@ public class JogadorTestes {
 	}
 
 	[Fact]
-	public void PontuacaoContaOQueTocaOsPontos() {
+	public void PontuacaoContaOsTirosQueTocamOsPontos() {
 		UnitPlayer jogador = Cena.Nova();
 		GameObject pontos = GameObject.Find("Pontos");
 		Cena.Quadros(1);
 		Assert.Equal("Score: 0", pontos.GetComponent<GUIText>().text);
 		jogador.transform.position = pontos.transform.position;
 		Cena.Quadros(2);
+		Assert.Equal("Score: 0", pontos.GetComponent<GUIText>().text);
+		Cena.Acertar(pontos);
+		Cena.Quadros(1);
 		Assert.Equal("Score: 1", pontos.GetComponent<GUIText>().text);
 	}
 }

@@ -21,8 +21,8 @@ public class Pontuacao: MonoBehaviour
 	{
 		if(col.gameObject.CompareTag("BalaProtagonista")) 
 		{
+			p++;
 		}
-		p++;		
 		
 	}
 	

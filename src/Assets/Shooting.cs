@@ -15,10 +15,10 @@ public class Shooting : MonoBehaviour {
 	void Update () {
 		
 		if(Input.GetKeyDown(KeyCode.LeftArrow)){
-		RotacaoBala.y = 180;
+		RotacaoBala = Quaternion.Euler(0,180,0);
 		}
 		if(Input.GetKeyDown(KeyCode.RightArrow)){
-		RotacaoBala.y = 0;
+		RotacaoBala = Quaternion.Euler(0,0,0);
 		}
 		
 		if(Input.GetButton("Fire1")){

@@ -28,11 +28,11 @@ public class UnitPlayer : Unit
 		}
 	
 	if (Input.GetKeyDown(KeyCode.RightArrow) ){
-		NovaRotacao.y = 0;
+		NovaRotacao = Quaternion.Euler(0,0,0);
 		transform.rotation =  NovaRotacao;
 	}
 	if (Input.GetKeyDown(KeyCode.LeftArrow) ) {
-		NovaRotacao.y = 180;
+		NovaRotacao = Quaternion.Euler(0,180,0);
 		transform.rotation =  NovaRotacao;
 	}
 	

@@ -43,7 +43,7 @@ public class Move : MonoBehaviour {
 			
 			puloAlt=0;
 			mover=new Vector3(0,0,aux);
-			rigidbody.velocity=mover*velocidade;
+			rigidbody.velocity=mover*velocidade+new Vector3(0,rigidbody.velocity.y,0);
 		}
 		
 		

@@ -10,7 +10,7 @@ public class ArmadilhaLaser : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		Rotacao.y = Pai.transform.rotation.eulerAngles.y-90; 
+		Rotacao = Quaternion.Euler(0, Pai.transform.rotation.eulerAngles.y-90, 0); 
 		
 	}
 	

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class CahaoGiratorio : MonoBehaviour {
+public class CanhaoGiratorio : MonoBehaviour {
 	private float Tempo;
 
 	public GameObject BalaCanhaoGiratorio;
