@@ -46,7 +46,7 @@ public class ControleAnimacao : MonoBehaviour {
 			}
 			
 			if(!Pulando){
-			//Verifica se esta andando ou n達o
+			//Verifica se esta andando ou não
 				if(Input.GetKey (KeyCode.RightArrow)||Input.GetKey (KeyCode.LeftArrow)){
 					Parado = false;
 				}else{
@@ -54,14 +54,14 @@ public class ControleAnimacao : MonoBehaviour {
 				}
 		
 					
-			//Animacao de tiro em p達o	
+			//Animacao de tiro em pão	
 				if(Input.GetKey (KeyCode.Z)&&!Parado){
 					Protagonista.SetInteger("atirando",1);
 				}else{
 					Protagonista.SetInteger("atirando",0);
 				}
 			
-			//Verifica se esta andando e atirando ou n達o e chama a devida animacao 
+			//Verifica se esta andando e atirando ou não e chama a devida animacao 
 				if(Input.GetKey (KeyCode.Z)&&Parado){
 					if(abaixar == 1)
 					{	
