@@ -7,7 +7,7 @@ public class BalaCanhaoGiratorio : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		StartCoroutine(Example());
+		StartCoroutine(Expirar());
 		go= GameObject.Find("Player");
 		UPlayer = go.GetComponent<UnitPlayer>();
 		StartCoroutine(AutoDestruir());
@@ -17,7 +17,7 @@ public class BalaCanhaoGiratorio : MonoBehaviour {
 	void Update () {
        transform.Translate(0f,0f,1f);
 	}
-	IEnumerator Example() {
+	IEnumerator Expirar() {
         yield return new WaitForSeconds(4);
 		Destroy(gameObject);
 	}

@@ -19,12 +19,12 @@ public class CanhaoGiratorio : MonoBehaviour {
 	void Update () {
 		
 		if(tiro == true){
-			StartCoroutine(Example());
+			StartCoroutine(Atirar());
 		}
 		
 	}
 
-	IEnumerator Example() {
+	IEnumerator Atirar() {
     tiro=false;
     yield return new WaitForSeconds(1);
 	    animation.Play("CanhaoGiratorioAtirando");
