@@ -230,8 +230,8 @@ public static class Exemplo {
 	}
 
 	public static GameObject Registro(float z) {
-		GameObject o = Objeto("collsao", 0, z, null, 1);
-		o.AddComponent<collsao>();
+		GameObject o = Objeto("Colisao", 0, z, null, 1);
+		o.AddComponent<Colisao>();
 		return o;
 	}
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class collsao : MonoBehaviour {
+public class Colisao : MonoBehaviour {
 	
 	void   OnCollisionEnter ( Collision collision ){
 	print("XXXXXXXXX");
