@@ -16,18 +16,18 @@ public class Move : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float aux=Input.GetAxis("Horizontal");
+		float horizontal=Input.GetAxis("Horizontal");
 		pular = Input.GetButtonDown("Jump");
 		
-		if(aux==0){
+		if(horizontal==0){
 			rotacao=false;
 		}else{
 			rotacao=true;
 		}
 			
-		if(aux >0 && rotacao ){
+		if(horizontal >0 && rotacao ){
 			transform.rotation = Quaternion.Euler (0,0,0);
-		}else if(aux<0 && rotacao){
+		}else if(horizontal<0 && rotacao){
 			transform.rotation = Quaternion.Euler (0,180,0);
 		}
 		
@@ -35,14 +35,14 @@ public class Move : MonoBehaviour {
 
 
 				puloAlt=15;
-				mover=new Vector3(0,puloAlt,aux);
+				mover=new Vector3(0,puloAlt,horizontal);
 				rigidbody.velocity=mover*velocidade;
 				timer = 20;
 			
 		}else{
 			
 			puloAlt=0;
-			mover=new Vector3(0,0,aux);
+			mover=new Vector3(0,0,horizontal);
 			rigidbody.velocity=mover*velocidade+new Vector3(0,rigidbody.velocity.y,0);
 		}
 		

@@ -5,7 +5,7 @@ public class SummonerDrone : MonoBehaviour {
 	public  GameObject Drone;
 	private float tempo =0;
 	public GameObject Player;
-	private Vector3 PosiInicial;
+	private Vector3 PosicaoInicial;
 	
 	
 	// Use this for initialization
@@ -20,11 +20,11 @@ public class SummonerDrone : MonoBehaviour {
 			Player =  GameObject.Find("Player");
 		}
 		
-		PosiInicial = transform.position;
-		PosiInicial.y = transform.position.y + 20;
+		PosicaoInicial = transform.position;
+		PosicaoInicial.y = transform.position.y + 20;
 		
 		if(Vector3.Distance(Player.transform.position,transform.position)<=50){
-		Instantiate(Drone, PosiInicial, transform.rotation);
+		Instantiate(Drone, PosicaoInicial, transform.rotation);
 		Destroy(gameObject);
 		}
 	}

@@ -4,14 +4,14 @@ public class Laser : MonoBehaviour {
 	
 	 private float tempo = 0;
 	 private int i=1;
-	 private Vector3 Pinicial;
+	 private Vector3 PosicaoInicial;
 	private GameObject go;
 	private UnitPlayer UPlayer;
 	// Use this for initialization
 	void Start () {
 	go= GameObject.Find("Player");
 	UPlayer = go.GetComponent<UnitPlayer>();
-	 Pinicial = transform.position;
+	 PosicaoInicial = transform.position;
 	}
 	
 	// Update is called once per frame
@@ -22,11 +22,11 @@ public class Laser : MonoBehaviour {
 		}
 		transform.Translate(0f,0.3f * i ,0f);
 		
-		if(transform.position.y > Pinicial.y+18){
+		if(transform.position.y > PosicaoInicial.y+18){
 		i=-i;
 		}
 		if(i == -1){
-		if(transform.position.y <= Pinicial.y){
+		if(transform.position.y <= PosicaoInicial.y){
 		Destroy(gameObject);
 		}
 		}
